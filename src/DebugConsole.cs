@@ -29,7 +29,7 @@ public static class DebugConsole
         // A loop rather than a single Dequeue, so lowering maxQueueSize at runtime trims the
         // history down in one call. With maxQueueSize at 0 or below every message is dropped and
         // the queue is left holding just the newest one.
-        while(messageQueue.Count >= maxQueueSize)
+        while(messageQueue.Count > 0 && messageQueue.Count >= maxQueueSize)
         {
             messageQueue.Dequeue();
         }
